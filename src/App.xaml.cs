@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace WpfApplication6
+{
+    public partial class App : Application
+    {
+    }
+}
