@@ -45,7 +45,7 @@ namespace WpfApplication6
 
         private void DestinationGrid_DropQuery(object sender, DragDropQueryEventArgs e)
         {
-            e.QueryResult = e.Options.Source is GridViewRow;
+            e.QueryResult = e.Options.Source is GridViewRow && e.Options.Destination is GridViewRow;
         }
 
         private void DestinationGrid_DropInfo(object sender, DragDropEventArgs e)
