@@ -37,8 +37,7 @@ namespace WpfApplication6
 
                 if (e.Options.Status == DragStatus.DragComplete)
                 {
-                    GridViewRow dragSourceRow = (GridViewRow)e.Options.Source;
-                    ((IList)dragSourceRow.GridViewDataControl.ItemsSource).Remove(e.Options.Payload);
+                    ((IList)draggedRow.GridViewDataControl.ItemsSource).Remove(e.Options.Payload);
                 }
             }
         }
@@ -56,14 +55,13 @@ namespace WpfApplication6
                 var destinationRow = e.Options.Destination as GridViewRow;
                 if (draggedRow != null && destinationRow != null)
                 {
-                    GridViewRow destinationDataRow = destinationRow as GridViewRow;
-                    int destinationIndex = destinationDataRow.GridViewDataControl.ItemContainerGenerator.IndexFromContainer(destinationDataRow);
+                    int destinationIndex = destinationRow.GridViewDataControl.ItemContainerGenerator.IndexFromContainer(destinationRow);
                     if (destinationIndex < 0)
                     {
                         destinationIndex = 0;
                     }
 
-                    ((IList)destinationDataRow.GridViewDataControl.ItemsSource).Insert(destinationIndex, e.Options.Payload);
+                    ((IList)destinationRow.GridViewDataControl.ItemsSource).Insert(destinationIndex, e.Options.Payload);
                 }
             }
         }
